@@ -1,0 +1,7 @@
+namespace Sellevia.Common.Collection.List.Interfaces
+{
+	public interface IListServicesReadOnlyAllItemsEqualChecker<T>
+	{
+		bool AllItemsEqual { get; }
+	}
+}

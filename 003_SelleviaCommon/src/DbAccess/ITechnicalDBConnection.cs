@@ -1,0 +1,10 @@
+using System.Data;
+
+namespace Sellevia.Common.DbAccess
+{
+	public interface ITechnicalDBConnection
+	{
+		IDbConnection Connection { get; }
+		IDbTransaction Transaction { get; }
+	}
+}

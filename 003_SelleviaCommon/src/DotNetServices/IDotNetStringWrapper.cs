@@ -1,0 +1,7 @@
+namespace Sellevia.Common.DotNetServices
+{
+	public interface IDotNetStringWrapper : IDotNetObjectWrapper
+	{
+		string WrappedDotNetString { get; }
+	}
+}
