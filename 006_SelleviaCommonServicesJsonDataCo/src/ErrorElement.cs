@@ -8,10 +8,10 @@ namespace Sellevia.Common.Services.JsonDataContract
     /// </summary>
     public class ErrorElement : JsonBaseElement
     {
-        public ErrorElement(string error, string details)
+        public ErrorElement(string error, string errorDetails)
         {
             Error = error;
-            ErrorDetails = details;
+            ErrorDetails = errorDetails;
         }
 
         [JsonProperty]
