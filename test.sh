@@ -3,7 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export LDAP_PORT=${LDAP_PORT:-3890}
-dotnet build Program.sln -nologo
+dotnet build Program.slnx -nologo
 bash stubs/ldap/start.sh
 trap 'bash stubs/ldap/stop.sh' EXIT
 dotnet test tests/Sellevia.Tests.csproj --no-build -nologo

@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 registry_port=${REGISTRY_PORT:-5080}
 export LDAP_PORT=${LDAP_PORT:-3890}
-dotnet build Program.sln -v q -nologo
+dotnet build Program.slnx -v q -nologo
 bash stubs/ldap/start.sh
 mono stubs/ServiceDiscoveryRegistry/bin/Debug/net48/ServiceDiscoveryRegistry.exe "http://localhost:$registry_port/" stubs/ServiceDiscoveryRegistry/services.json &
 registry=$!
