@@ -61,8 +61,9 @@ namespace Sellevia.ServiceDiscovery.Registry
                 {
                     context = listener.GetContext();
                 }
-                catch (Exception ex) when (ex is HttpListenerException || ex is ObjectDisposedException || ex is InvalidOperationException)
+                catch (Exception)
                 {
+                    // The listener was closed.
                     return;
                 }
 
