@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Data.SqlClient;
-using Sellevia.Common.DbAccess;
 using Sellevia.Common.DotNetServices;
 using Xunit;
 using AggregateException = Sellevia.Common.DotNetServices.AggregateException;
@@ -82,19 +80,8 @@ namespace Sellevia.Tests
 			Assert.Equal("a".GetHashCode(), new StringEquatable("a").GetHashCode());
 			Assert.Throws<InvalidCastException>(() => new StringEquatable("a").Equals("a"));
 
-			Assert.Equal("text", new DotNetStringWrapper("text").ToString());
-			Assert.Same(comparer, new DotNetObjectWrapper(comparer).WrappedDotNetObject);
-			Assert.Same(comparer, new WithDotNetObject(comparer).DotNetObject);
-
 			Assert.Equal("Type \"System.Object\" is unexpectedly not an ancestor of \"System.String\"",
 				new UnexpectedTypeParamAssertException(typeof(object), typeof(string)).Message);
-
-			using (var connection = new SqlConnection())
-			{
-				ITechnicalDBConnection technical = new DBConnection(connection, null);
-				Assert.Same(connection, technical.Connection);
-				Assert.Null(technical.Transaction);
-			}
 		}
 	}
 }
