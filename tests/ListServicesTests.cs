@@ -87,6 +87,7 @@ namespace Sellevia.Tests
 			var same = new ListServicesEqAnyType<object>("a", null, 1);
 
 			Assert.True(list.Equals(same));
+			Assert.Equal(list.GetHashCode(), same.GetHashCode());
 			Assert.False(list.Equals(new ListServicesEqAnyType<object>(1, null, "a")));
 			Assert.False(list.Equals(new ListServicesEqAnyType<object>("a", null)));
 			Assert.False(list.Equals(new ListServices<object>("a", null, 1)));

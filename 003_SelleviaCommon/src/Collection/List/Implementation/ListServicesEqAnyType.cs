@@ -18,9 +18,7 @@ namespace Sellevia.Common.Collection.List.Implementation {
         }
 
         public void RemoveAt(long i) {
-            // Casts directly instead of using ConvertIndex, so indices beyond int range wrap
-            // rather than pass through the conversion.
-            InnerList.RemoveAt((int) i);
+            InnerList.RemoveAt(ConvertIndex(i));
         }
 
         public void AddRange(Common.List.Template.Interfaces.IEnumerable<T> items) {

@@ -55,7 +55,7 @@ namespace Sellevia.Common.Collection.List.Implementation
 
 			foreach (var obj in this)
 			{
-				result ^= obj.GetHashCode();
+				result ^= obj == null ? 0 : obj.GetHashCode();
 			}
 
 			return result;

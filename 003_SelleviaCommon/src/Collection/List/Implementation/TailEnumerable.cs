@@ -67,6 +67,7 @@ namespace Sellevia.Common.Collection.List.Implementation
 		public void Reset()
 		{
 			originalEnumerator.Reset();
+			originalEnumerator.MoveNext();
 		}
 
 		#endregion
