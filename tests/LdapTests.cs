@@ -26,7 +26,7 @@ namespace Sellevia.Tests
 		public void UserNameIsEscapedInTheFilter()
 		{
 			Assert.Equal("cn=Build Service CI,ou=Users,dc=sellevia,dc=test", LookUp("build(ci)"));
-			Assert.ThrowsAny<Exception>(() => LookUp("nobody"));
+			Assert.Null(LookUp("nobody"));
 		}
 
 		[Fact]

@@ -36,16 +36,17 @@ namespace Sellevia.Common.Ldap
 		/// <summary>
 		///     Reads the distinguished name of the process user from the directory.
 		/// </summary>
-		/// <returns> Distinguished name of the process user. </returns>
+		/// <returns> Distinguished name of the process user, or null, if the directory has no such user. </returns>
 		public static string GetLdapProcessUser()
 		{
 			var filter = "(&(objectClass=user)(sAMAccountName=" + EscapeLdapFilterValue(ProcessUserName) + "))";
 			var propertyName = "distinguishedname";
 
-			using (var searcher = new DirectorySearcher(new DirectoryEntry("LDAP://" + ProcessUserDomainName), filter, new[] { propertyName }))
+			using (var searchRoot = new DirectoryEntry("LDAP://" + ProcessUserDomainName))
+			using (var searcher = new DirectorySearcher(searchRoot, filter, new[] { propertyName }))
 			{
 				searcher.SearchScope = SearchScope.Subtree;
-				return searcher.FindOne().Properties[propertyName][0].ToString();
+				return searcher.FindOne()?.Properties[propertyName][0].ToString();
 			}
 		}
 
