@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -36,11 +37,16 @@ namespace Sellevia.Common {
         /// </summary>
         public static string ToscaCommanderProcessMajorMinor {
             get {
+                Process[] processes = null;
                 try {
-                    return Process.GetProcessesByName("ToscaCommander").FirstOrDefault()?.MainModule?.FileVersionInfo
-                                  .ProductVersion ?? string.Empty;
+                    processes = Process.GetProcessesByName("ToscaCommander");
+                    return processes.FirstOrDefault()?.MainModule?.FileVersionInfo.ProductVersion ?? string.Empty;
                 } catch {
                     return string.Empty;
+                } finally {
+                    foreach (var process in processes ?? new Process[0]) {
+                        process.Dispose();
+                    }
                 }
             }
         }
@@ -108,7 +114,7 @@ namespace Sellevia.Common {
         /// </summary>
         public static string CopyRightShort {
             get {
-                if (Copyright.Contains("-")) {
+                if (Copyright != null && Copyright.Contains("-")) {
                     var indexOf = Copyright.IndexOf("-");
                     var start = Copyright.Substring(0, indexOf - 4);
                     var end = Copyright.Substring(indexOf + 1, Copyright.Length - (indexOf + 1));
@@ -120,12 +126,12 @@ namespace Sellevia.Common {
         }
 
         /// <summary>
-        /// Assumes Build has at least four characters; the "5.x" fallback is shorter and throws
-        /// here.
+        /// The first four characters of Build (six for MajorMinor); a shorter Build, such as the "5.x"
+        /// fallback, is returned whole.
         /// </summary>
-        public static string Major => Build.Substring(0, 4);
+        public static string Major => Build.Substring(0, Math.Min(4, Build.Length));
 
-        public static string MajorMinor => Build.Substring(0, 6);
+        public static string MajorMinor => Build.Substring(0, Math.Min(6, Build.Length));
 
         public static string ProductName {
             get {
