@@ -1,4 +1,3 @@
-using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -129,9 +128,9 @@ namespace Sellevia.Common {
         /// The first four characters of Build (six for MajorMinor); a shorter Build, such as the "5.x"
         /// fallback, is returned whole.
         /// </summary>
-        public static string Major => Build.Substring(0, Math.Min(4, Build.Length));
+        public static string Major => string.Concat(Build.Take(4));
 
-        public static string MajorMinor => Build.Substring(0, Math.Min(6, Build.Length));
+        public static string MajorMinor => string.Concat(Build.Take(6));
 
         public static string ProductName {
             get {
