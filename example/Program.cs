@@ -33,7 +33,7 @@ namespace Sellevia.Example
             var registry = new Uri(args[0]);
             var userName = args.Length > 2 ? args[2] : "ada";
 
-            Console.WriteLine("== Execution list entries (001)");
+            Console.WriteLine("== Execution list entries");
             var nested = new ExecutionEntryFolder();
             nested.Items.Add(new ExecutionEntry { TestCase = new TestCase { Name = "Checkout" } });
             var folder = new ExecutionEntryFolder();
@@ -47,45 +47,45 @@ namespace Sellevia.Example
             foreach (var entry in ExecutionEntryGetter.GetEntriesForExecution(items))
                 Console.WriteLine("  " + entry.TestCase.Name);
 
-            Console.WriteLine("== Checkout of a free owned item (005)");
+            Console.WriteLine("== Checkout of a free owned item");
             var workspace = new TCWorkspace(userName);
             var ownedItem = new OwnedItem(workspace, "Module", "/Modules/Module");
             new CheckoutHelper(new ConsoleLogger(), message => new InvalidOperationException(message)).TryCheckoutWithTimeout(ownedItem, workspace, 0);
             Console.WriteLine($"  checked out by {ownedItem.LockedBy.Name}");
 
-            Console.WriteLine("== Service as JSON (002)");
+            Console.WriteLine("== Service as JSON");
             var endpoints = new List<ServiceEndpoint> { new ServiceEndpoint("Api", "Files") { ResolvedUri = registry + "files" } };
             Console.WriteLine(new Service("files-example", "FileService", endpoints, registry + "services"));
 
-            Console.WriteLine("== Endpoints from the registry at " + registry + " (004)");
+            Console.WriteLine("== Endpoints from the registry at " + registry);
             var browser = new ServiceBrowser(registry, TimeSpan.FromMinutes(1));
             foreach (var serviceType in new[] { KnownServiceTypes.FileService, KnownServiceTypes.Authority })
                 foreach (var endpoint in await browser.GetAllAvailableServiceEndpoints(serviceType))
                     Console.WriteLine($"  {serviceType}: {endpoint.DisplayName} {endpoint.ResolvedUri ?? endpoint.Scheme + "://" + endpoint.Host + ":" + endpoint.Port + endpoint.Path}");
 
-            Console.WriteLine("== Error and version info as JSON (006)");
+            Console.WriteLine("== Error and version info as JSON");
             Console.WriteLine(new ErrorElement("Not Found", $"No user '{userName}'"));
             Console.WriteLine(new VersionInfo(ToscaVersion.Public, "Example"));
 
-            Console.WriteLine("== Compression (003)");
+            Console.WriteLine("== Compression");
             var text = string.Concat(Enumerable.Repeat(userName + " ", 50));
             var compressed = Encoding.UTF8.GetBytes(text).Compress();
             Console.WriteLine($"  {text.Length} bytes compressed to {compressed.Length}, restored equal: {Encoding.UTF8.GetString(compressed.Decompress()) == text}");
 
-            Console.WriteLine("== Encryption (003)");
+            Console.WriteLine("== Encryption");
             var encrypted = CommonCrypto.Instance.EncryptToString(userName);
             Console.WriteLine($"  {encrypted}\n  decrypted: {CommonCrypto.Instance.DecryptToString(encrypted)}");
 
-            Console.WriteLine("== Process user in the directory at " + args[1] + " (003)");
+            Console.WriteLine("== Process user in the directory at " + args[1]);
             LdapAuthorizationHelper.ProcessUserDomainName = args[1];
             LdapAuthorizationHelper.ProcessUserName = userName;
             var distinguishedName = LdapAuthorizationHelper.GetLdapProcessUser();
             Console.WriteLine($"  {distinguishedName}\n  domain: {LdapAuthorizationHelper.ParseDomain(distinguishedName)}");
 
-            Console.WriteLine("== Version of this program (003)");
+            Console.WriteLine("== Version of this program");
             Console.WriteLine($"  {ToscaVersion.ProductName} {ToscaVersion.Public}, build {ToscaVersion.FullVersion}, major {ToscaVersion.Major}, {ToscaVersion.CopyRightShort}");
 
-            Console.WriteLine("== Lists (003)");
+            Console.WriteLine("== Lists");
             var list = new ListServices<string>(args);
             list.Add(userName);
             Console.WriteLine($"  list: {list.GetAsStringSeparatedList(", ")}\n  reversed: {new ListServices<string>(list.Reverse).GetAsStringSeparatedList(", ")}");
