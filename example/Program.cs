@@ -1,4 +1,4 @@
-// Example: runs each part's jobs on small inputs and prints the results.
+// Example: calls each library on small inputs and prints the results.
 // Arguments: the registry's address, the directory's host and, optionally, the user to look up.
 using System;
 using System.Collections.Generic;
