@@ -11,11 +11,11 @@ namespace Sellevia.Common.DotNetServices {
         public static void Finally<T>(VoidDelegate functionToExecute, Action<T> finallyFunction, T param) {
             try {
                 functionToExecute.Invoke();
-            } catch (Exception toscaException) {
+            } catch (Exception functionException) {
                 try {
                     finallyFunction.Invoke(param);
                 } catch (Exception finallyException) {
-                    throw new AggregateException(toscaException, finallyException);
+                    throw new AggregateException(functionException, finallyException);
                 }
 
                 // Rethrows the original exception with its stack trace when cleanup succeeded.
